@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using ZENTEFEN.WIN;
-using ZENTEFEN.WIN.DBGrid;
-using ZENTEFEN.INT;
 using DSBarCode;
 using System.Drawing.Printing;
 using Microsoft.Win32;

@@ -248,7 +248,7 @@ namespace MelraRen
             SizeF szEtich = new SizeF(curFormatoEtichette.szFormato.Width + (curFormatoEtichette.margineOrizzontale), curFormatoEtichette.szFormato.Height + (curFormatoEtichette.margineVerticale));
 
             // Cartello reuses the elongated layout. A type not listed here draws nothing.
-            if (curFormatoEtichette.tipo_etichetta == tiplogieEtichette.Standard)
+            if (curFormatoEtichette.tipo_etichetta == tiplogieEtichette.Normale)
             {
                 etichettaStd(curFormatoEtichette, dpe, srcG, ref curPoint, colEt, margini, ref szEtich, stampa_posizione);
             }

@@ -1,0 +1,82 @@
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZENTEFEN.WIN;
+
+namespace MelraRen.Tests
+{
+	public class DisegnoTest
+	{
+		public DisegnoTest()
+		{
+			Ambiente.Prepara();
+		}
+
+		private static bool simile(Color a,Color b)
+		{
+			return System.Math.Abs(a.R-b.R)<60 && System.Math.Abs(a.G-b.G)<60 && System.Math.Abs(a.B-b.B)<60;
+		}
+
+		/// <summary>
+		/// The default product is discounted: its price is drawn in the price colour (red) and
+		/// its description in the description colour (blue); a barcode type draws many bars in
+		/// one row.
+		/// </summary>
+		[Theory]
+		[InlineData(tiplogieEtichette.Normale)]
+		[InlineData(tiplogieEtichette.Allungata)]
+		[InlineData(tiplogieEtichette.Barcode)]
+		[InlineData(tiplogieEtichette.BarcodePrezzo)]
+		[InlineData(tiplogieEtichette.Cartello)]
+		public void DisegnaOgniTipoInMillimetri(tiplogieEtichette tipo)
+		{
+			FormatoEtichetta fe=new FormatoEtichetta("prova");
+			fe.tipo_etichetta=tipo;
+			coloreEtichetta colori=new coloreEtichetta();
+			int descrizione=0,prezzo=0,barre=0;
+			using(Bitmap bmp=new Bitmap(1420,710))
+			{
+				bmp.SetResolution(600,600);
+				using(Graphics g=Graphics.FromImage(bmp))
+				{
+					g.Clear(Color.Gray);
+					g.PageUnit=GraphicsUnit.Millimeter;
+					new LibEtichette().stampaEtichetta(fe,new DatiProdottiEtichette(),g,new PointF(0,0),fe.szFormato,colori,false);
+				}
+				for(int y=0;y<bmp.Height;y++)
+				{
+					int cambi=0;
+					for(int x=0;x<bmp.Width;x++)
+					{
+						Color c=bmp.GetPixel(x,y);
+						if(simile(c,colori.descrizione)) descrizione++;
+						if(simile(c,colori.prezzo)) prezzo++;
+						if(x>0 && simile(c,colori.minsan)!=simile(bmp.GetPixel(x-1,y),colori.minsan)) cambi++;
+					}
+					barre=System.Math.Max(barre,cambi/2);
+				}
+			}
+			Assert.True(descrizione>0);
+			if(tipo==tiplogieEtichette.Barcode || tipo==tiplogieEtichette.BarcodePrezzo)
+				Assert.True(barre>=50,"barre: "+barre);
+			else
+				Assert.True(prezzo>0);
+		}
+
+		[Fact]
+		public void AvanzateUnLinkEPoiLoSpinnerCambianoIlMoltiplicatore()
+		{
+			FormatoEtichetta fe=new FormatoEtichetta("prova");
+			using(FormEtichAvanzato avanzate=new FormEtichAvanzato(fe,new ZENTEFENColor()))
+			{
+				avanzate.Show();
+				LinkLabel link=(LinkLabel)avanzate.Controls.Find("linkPrezzoUN",true)[0];
+				typeof(LinkLabel).GetMethod("OnLinkClicked",BindingFlags.NonPublic|BindingFlags.Instance).Invoke(link,new object[]{new LinkLabelLinkClickedEventArgs(link.Links[0])});
+				((NumericUpDown)avanzate.Controls.Find("txtDimCarattere",true)[0]).Value=2.5m;
+			}
+			Assert.Equal(2.5f,fe.molt_prezzoUN);
+			Assert.Equal(1.0f,fe.molt_descrizione);
+		}
+	}
+}
