@@ -14,10 +14,10 @@ namespace MelraRen {
 	public partial class FormMain : Form {
 		private win_ufi cn;
 		private DatiTabelleEtichette dati;
-		private FormatiEtichette formati = new FormatiEtichette();
+		private FormatiEtichette formati;
 		private schemiColoriEtich schemi;
 		private Espositori espositori;
-		private List<DatiProdottiEtichette> prodotti = new List<DatiProdottiEtichette>();
+		private List<DatiProdottiEtichette> prodotti;
 		private List<DatiProdottiEtichette> daStampare;
 		private int prossimaEtichetta;
 		private Dictionary<FormatoEtichetta, LibEtichette> librerie;
