@@ -358,7 +358,7 @@ namespace MelraRen
                 page.ShowFooter = false;
                 page.ShowHeader = false;
                 page.BarCode = dpe.minsan;
-                page.stampa_bar(ref srcG, curPoint, dimensioneRealeEt, fnMinsan, dpe.minsan, dpe.descrizione, colEt.minsan, colEt.descrizione, prezzoSTR, fnPrezzoBar, fnDescrizione);
+                page.stampa_bar(ref srcG, curPoint, dimensioneRealeEt, fnMinsan, dpe.minsan, descrizioneSTR, colEt.minsan, colEt.descrizione, prezzoSTR, fnPrezzoBar, fnDescrizione);
             }
         }
         private void etichettaBarcode(FormatoEtichetta curFormatoEtichette, DatiProdottiEtichette dpe, Graphics srcG, ref PointF curPoint, coloreEtichetta colEt, MarginF marginiInterni, ref SizeF dimensioneRealeEt, bool stampa_posizione)
@@ -455,7 +455,7 @@ namespace MelraRen
                 page.ShowHeader = false;
                 page.BarCode = dpe.minsan;
                 // The minsan and the 30-day line go in as one text, separated by a line break.
-                page.stampa_bar_no_prezzo(ref srcG, curPoint, dimensioneRealeEt, fnDescrizione, dpe.minsan + "\r\n" + prezzo30ggstr, dpe.descrizione, colEt.minsan, colEt.descrizione);
+                page.stampa_bar_no_prezzo(ref srcG, curPoint, dimensioneRealeEt, fnDescrizione, dpe.minsan + "\r\n" + prezzo30ggstr, descrizioneSTR, colEt.minsan, colEt.descrizione);
             }
         }
         private void etichettaAllungata(FormatoEtichetta curFormatoEtichette, DatiProdottiEtichette dpe, Graphics srcG, ref PointF curPoint, coloreEtichetta colEt, MarginF marginiInterni, ref SizeF dimensioneRealeEt, bool stampa_posizione)

@@ -18,10 +18,23 @@ namespace MelraRen.Tests
 			return System.Math.Abs(a.R-b.R)<60 && System.Math.Abs(a.G-b.G)<60 && System.Math.Abs(a.B-b.B)<60;
 		}
 
+		private static Bitmap disegna(FormatoEtichetta fe,DatiProdottiEtichette dpe,coloreEtichetta colori)
+		{
+			Bitmap bmp=new Bitmap(1420,710);
+			bmp.SetResolution(600,600);
+			using(Graphics g=Graphics.FromImage(bmp))
+			{
+				g.Clear(Color.Gray);
+				g.PageUnit=GraphicsUnit.Millimeter;
+				new LibEtichette().stampaEtichetta(fe,dpe,g,new PointF(0,0),fe.szFormato,colori,false);
+			}
+			return bmp;
+		}
+
 		/// <summary>
 		/// The default product is discounted: its price is drawn in the price colour (red) and
 		/// its description in the description colour (blue); a barcode type draws many bars in
-		/// one row.
+		/// one row. A description edited by the user changes the label.
 		/// </summary>
 		[Theory]
 		[InlineData(tiplogieEtichette.Normale)]
@@ -34,30 +47,30 @@ namespace MelraRen.Tests
 			FormatoEtichetta fe=new FormatoEtichetta("prova");
 			fe.tipo_etichetta=tipo;
 			coloreEtichetta colori=new coloreEtichetta();
-			int descrizione=0,prezzo=0,barre=0;
-			using(Bitmap bmp=new Bitmap(1420,710))
+			DatiProdottiEtichette dpe=new DatiProdottiEtichette();
+			int descrizione=0,prezzo=0,barre=0,diversi=0;
+			using(Bitmap bmp=disegna(fe,dpe,colori))
 			{
-				bmp.SetResolution(600,600);
-				using(Graphics g=Graphics.FromImage(bmp))
+				dpe.descrizioneUser="Garza sterile";
+				using(Bitmap modificata=disegna(fe,dpe,colori))
 				{
-					g.Clear(Color.Gray);
-					g.PageUnit=GraphicsUnit.Millimeter;
-					new LibEtichette().stampaEtichetta(fe,new DatiProdottiEtichette(),g,new PointF(0,0),fe.szFormato,colori,false);
-				}
-				for(int y=0;y<bmp.Height;y++)
-				{
-					int cambi=0;
-					for(int x=0;x<bmp.Width;x++)
+					for(int y=0;y<bmp.Height;y++)
 					{
-						Color c=bmp.GetPixel(x,y);
-						if(simile(c,colori.descrizione)) descrizione++;
-						if(simile(c,colori.prezzo)) prezzo++;
-						if(x>0 && simile(c,colori.minsan)!=simile(bmp.GetPixel(x-1,y),colori.minsan)) cambi++;
+						int cambi=0;
+						for(int x=0;x<bmp.Width;x++)
+						{
+							Color c=bmp.GetPixel(x,y);
+							if(simile(c,colori.descrizione)) descrizione++;
+							if(simile(c,colori.prezzo)) prezzo++;
+							if(x>0 && simile(c,colori.minsan)!=simile(bmp.GetPixel(x-1,y),colori.minsan)) cambi++;
+							if(c!=modificata.GetPixel(x,y)) diversi++;
+						}
+						barre=System.Math.Max(barre,cambi/2);
 					}
-					barre=System.Math.Max(barre,cambi/2);
 				}
 			}
 			Assert.True(descrizione>0);
+			Assert.True(diversi>0);
 			if(tipo==tiplogieEtichette.Barcode || tipo==tiplogieEtichette.BarcodePrezzo)
 				Assert.True(barre>=50,"barre: "+barre);
 			else
