@@ -93,7 +93,7 @@ namespace MelraRen
             fnMinsan = new Font(formato_et.fontfam_minsan, 6.2f * molt, formato_et.fontst_minsan);
             fnSconto = new Font(formato_et.fontfam_sconto, 12 * molt, formato_et.fontst_sconto);
             fnPrezzoNONScontato = new Font(formato_et.fontfam_prezzo, 12 * molt, formato_et.fontst_prezzo);
-            fnEuro = new Font(formato_et.fontfam_prezzo_vend, fnPrezzo.Size * 0.7f * molt, formato_et.fontst_prezzo_vend);
+            fnEuro = new Font(formato_et.fontfam_prezzo_vend, fnPrezzo.Size * 0.7f, formato_et.fontst_prezzo_vend);
 
 
             #region per tipo allungata
@@ -182,8 +182,8 @@ namespace MelraRen
         /// Returns a font multiplier for bold Arial at 10 × molt, found by fitting numRighe lines
         /// of twenty "m" into szFormato in steps of 0.01. If the 10 pt block already fits, molt
         /// grows until either side overflows and then steps back once: if 1.37 is the first value
-        /// that overflows, the result is 1.36. Otherwise molt shrinks until the width or the height
-        /// fits, or until it drops below 0.1.
+        /// that overflows, the result is 1.36. Otherwise molt shrinks until the width and the height
+        /// fit, or until it drops below 0.1.
         /// </summary>
         private static float calcolaIncremento(Graphics srcG, ref SizeF szFormato, int numRighe)
         {
@@ -226,7 +226,7 @@ namespace MelraRen
                 while (true)
                 {
                     sz = srcG.MeasureString(stringa_tot, new Font("Arial", 10 * molt, FontStyle.Bold));
-                    if (sz.Width < szFormato.Width || sz.Height < szFormato.Height || molt < 0.1f)
+                    if ((sz.Width < szFormato.Width && sz.Height < szFormato.Height) || molt < 0.1f)
                     {
                         break;
                     }
@@ -406,9 +406,9 @@ namespace MelraRen
                 // the list price text.
                 if (dpe.prezzo30gg != "" && dpe.prezzo30gg != dpe.prezzoNazionale)
                 {
-                    // A 30-day price that parses to zero or less stops the method before anything
-                    // is drawn, so this label stays empty.
-                    if (float.TryParse(dpe.prezzo30gg, out prezzo30gg) && prezzo30gg <= 0f)
+                    // A 30-day price that does not parse, or parses to zero or less, stops the
+                    // method before anything is drawn, so this label stays empty.
+                    if (!float.TryParse(dpe.prezzo30gg, out prezzo30gg) || prezzo30gg <= 0f)
                     {
                         //errore
                         System.Console.WriteLine("C'e' qualche errore all'interno della conversione del prezzo ultimi 30gg");
@@ -851,9 +851,9 @@ namespace MelraRen
                 float prezzo30gg = 0f;
                 if (dpe.prezzo30gg != "" && dpe.prezzo30gg != dpe.prezzoNazionale)
                 {
-                    // A 30-day price that parses to zero or less stops the method before the
-                    // background or any text is drawn.
-                    if (float.TryParse(dpe.prezzo30gg, out prezzo30gg) && prezzo30gg <= 0f)
+                    // A 30-day price that does not parse, or parses to zero or less, stops the
+                    // method before the background or any text is drawn.
+                    if (!float.TryParse(dpe.prezzo30gg, out prezzo30gg) || prezzo30gg <= 0f)
                     {
                         //errore
                         System.Console.WriteLine("C'e' qualche errore all'interno della conversione del prezzo ultimi 30gg");

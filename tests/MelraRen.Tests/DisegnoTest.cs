@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -34,7 +35,7 @@ namespace MelraRen.Tests
 		/// <summary>
 		/// The default product is discounted: its price is drawn in the price colour (red) and
 		/// its description in the description colour (blue); a barcode type draws many bars in
-		/// one row. A description edited by the user changes the label.
+		/// one row. A description edited by the user, on two lines, changes the label.
 		/// </summary>
 		[Theory]
 		[InlineData(tiplogieEtichette.Normale)]
@@ -51,7 +52,7 @@ namespace MelraRen.Tests
 			int descrizione=0,prezzo=0,barre=0,diversi=0;
 			using(Bitmap bmp=disegna(fe,dpe,colori))
 			{
-				dpe.descrizioneUser="Garza sterile";
+				dpe.descrizioneUser="Garza sterile/10 x 10 cm";
 				using(Bitmap modificata=disegna(fe,dpe,colori))
 				{
 					for(int y=0;y<bmp.Height;y++)
@@ -75,6 +76,45 @@ namespace MelraRen.Tests
 				Assert.True(barre>=50,"barre: "+barre);
 			else
 				Assert.True(prezzo>0);
+		}
+
+		/// <summary>
+		/// A 30-day price that is not a number stops the layouts that show it, as one of zero
+		/// does: the label stays empty.
+		/// </summary>
+		[Theory]
+		[InlineData(tiplogieEtichette.Normale)]
+		[InlineData(tiplogieEtichette.Barcode)]
+		public void UnPrezzo30ggIllegibileLasciaLEtichettaVuota(tiplogieEtichette tipo)
+		{
+			FormatoEtichetta fe=new FormatoEtichetta("prova");
+			fe.tipo_etichetta=tipo;
+			DatiProdottiEtichette dpe=new DatiProdottiEtichette();
+			dpe.prezzo30gg="n/d";
+			using(Bitmap bmp=disegna(fe,dpe,new coloreEtichetta()))
+				for(int y=0;y<bmp.Height;y+=10)
+					for(int x=0;x<bmp.Width;x+=10)
+						Assert.Equal(Color.Gray.ToArgb(),bmp.GetPixel(x,y).ToArgb());
+		}
+
+		/// <summary>
+		/// Eight lines of twenty "m" too wide for the label, though not too tall, shrink until
+		/// they fit both ways.
+		/// </summary>
+		[Fact]
+		public void IlTestoTroppoLargoVieneRidotto()
+		{
+			using(Bitmap bmp=new Bitmap(10,10))
+			using(Graphics g=Graphics.FromImage(bmp))
+			{
+				g.PageUnit=GraphicsUnit.Millimeter;
+				string righe=string.Concat(Enumerable.Repeat("mmmmmmmmmmmmmmmmmmmm\n",8));
+				SizeF pieno=g.MeasureString(righe,new Font("Arial",10,FontStyle.Bold));
+				SizeF formato=new SizeF(pieno.Width/2,pieno.Height*3);
+				float molt=(float)typeof(LibEtichette).GetMethod("calcolaIncremento",BindingFlags.NonPublic|BindingFlags.Static).Invoke(null,new object[]{g,formato,8});
+				SizeF sz=g.MeasureString(righe,new Font("Arial",10*molt,FontStyle.Bold));
+				Assert.True(sz.Width<formato.Width && sz.Height<formato.Height,"molt: "+molt);
+			}
 		}
 
 		[Fact]
