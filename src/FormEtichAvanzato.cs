@@ -40,19 +40,19 @@ namespace MelraRen {
 		private void pnlPreview_Paint(object sender, PaintEventArgs e) {
 			le = new LibEtichette();
 
-			float scx = e.ClipRectangle.Width / Etichetta.szFormato.Width;
-			float scy = e.ClipRectangle.Height / Etichetta.szFormato.Height;
-			float sc;
-			// Takes the smaller ratio so the whole label fits both ways, then a quarter of it. For
-			// example, scx 4 and scy 2 give sc 0.5.
-			if (scx < scy) { sc = scx / 4; } else { sc = scy / 4; }
-
-			e.Graphics.ScaleTransform(sc, sc);
-			// With both set, one label unit is drawn as sc millimetres.
-			e.Graphics.PageUnit = GraphicsUnit.Millimeter;
-
 			// Without a label the preview is only cleared to white.
 			if (Etichetta != null) {
+				float scx = pnlPreview.ClientRectangle.Width / Etichetta.szFormato.Width;
+				float scy = pnlPreview.ClientRectangle.Height / Etichetta.szFormato.Height;
+				float sc;
+				// Takes the smaller ratio so the whole label fits both ways, then a quarter of it. For
+				// example, scx 4 and scy 2 give sc 0.5.
+				if (scx < scy) { sc = scx / 4; } else { sc = scy / 4; }
+
+				e.Graphics.ScaleTransform(sc, sc);
+				// With both set, one label unit is drawn as sc millimetres.
+				e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+
 				le.stampaEtichetta(Etichetta, dpe, e.Graphics, new PointF(0.0f, 0.0f), Etichetta.szFormato, CurrentSchema, false);
 			} else {
 				e.Graphics.Clear(Color.White);
@@ -202,7 +202,7 @@ namespace MelraRen {
 						Etichetta.fontst_sconto = fnt.Font.Style;
 						Etichetta.fontfam_sconto = fnt.Font.Name;
 					}
-					Etichetta.molt_val_sconto = float.Parse(txtDimCarattere.Value.ToString());
+					Etichetta.molt_sconto = float.Parse(txtDimCarattere.Value.ToString());
 					break;
 			}
 

@@ -117,19 +117,52 @@ namespace MelraRen.Tests
 			}
 		}
 
+		private static void clicca(Form finestra,string nome)
+		{
+			LinkLabel link=(LinkLabel)finestra.Controls.Find(nome,true)[0];
+			typeof(LinkLabel).GetMethod("OnLinkClicked",BindingFlags.NonPublic|BindingFlags.Instance).Invoke(link,new object[]{new LinkLabelLinkClickedEventArgs(link.Links[0])});
+		}
+
+		/// <summary>
+		/// A link and then the spinner set that element's multiplier alone; a font dialog for
+		/// the discount caption, cancelled, leaves the discount value's multiplier as it was.
+		/// </summary>
 		[Fact]
 		public void AvanzateUnLinkEPoiLoSpinnerCambianoIlMoltiplicatore()
 		{
 			FormatoEtichetta fe=new FormatoEtichetta("prova");
+			fe.molt_val_sconto=2.5f;
 			using(FormEtichAvanzato avanzate=new FormEtichAvanzato(fe,new ZENTEFENColor()))
 			{
 				avanzate.Show();
-				LinkLabel link=(LinkLabel)avanzate.Controls.Find("linkPrezzoUN",true)[0];
-				typeof(LinkLabel).GetMethod("OnLinkClicked",BindingFlags.NonPublic|BindingFlags.Instance).Invoke(link,new object[]{new LinkLabelLinkClickedEventArgs(link.Links[0])});
+				clicca(avanzate,"linkPrezzoUN");
 				((NumericUpDown)avanzate.Controls.Find("txtDimCarattere",true)[0]).Value=2.5m;
+				clicca(avanzate,"linkSconto");
+				Timer annulla=new Timer();
+				annulla.Interval=200;
+				annulla.Tick+=(s,e)=>
+				{
+					foreach(Form f in Application.OpenForms.Cast<Form>().ToArray())
+						if(f!=avanzate) f.DialogResult=DialogResult.Cancel;
+				};
+				annulla.Start();
+				((Button)avanzate.Controls.Find("btnCambia",true)[0]).PerformClick();
+				annulla.Stop();
 			}
 			Assert.Equal(2.5f,fe.molt_prezzoUN);
 			Assert.Equal(1.0f,fe.molt_descrizione);
+			Assert.Equal(2.5f,fe.molt_val_sconto);
+		}
+
+		[Fact]
+		public void AvanzateSenzaEtichettaLAnteprimaEBianca()
+		{
+			using(FormEtichAvanzato avanzate=new FormEtichAvanzato(null,new ZENTEFENColor()))
+			using(Bitmap bmp=new Bitmap(100,50))
+			{
+				avanzate.Controls.Find("pnlPreview",true)[0].DrawToBitmap(bmp,new Rectangle(0,0,100,50));
+				Assert.Equal(Color.White.ToArgb(),bmp.GetPixel(50,25).ToArgb());
+			}
 		}
 	}
 }
