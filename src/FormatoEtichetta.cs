@@ -177,6 +177,7 @@ namespace MelraRen
 				}
 				catch
 				{
+					r.Close();
 					File.Delete(path2);
 					etic=new FormatiEtichette();
 				}

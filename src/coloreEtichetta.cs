@@ -329,6 +329,7 @@ namespace MelraRen
 				}
 				catch
 				{
+					br.Close();
 					File.Delete(path2);
 					etic=new schemiColoriEtich();
 				}
