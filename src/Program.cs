@@ -131,9 +131,9 @@ namespace MelraRen
 			if(winUfi==null)
 				return;
 			winUfi.CloseLock();
+			((UFI.ufi)winUfi).ConClose();
 			if(winUfi.SSHsession!=null)
 			{
-				((UFI.ufi)winUfi).ConClose();
 				winUfi.SSHsession.delPortForwardingL(Convert.ToInt32(conf.cfg.PortaLocale));
 				winUfi.SSHsession.disconnect();
 			}
