@@ -190,8 +190,16 @@ namespace MelraRen
 			{
 				System.Xml.Serialization.XmlSerializer s=new System.Xml.Serialization.XmlSerializer(typeof(FormatiEtichette));
 				TextReader r = new StreamReader(path);
-				FormatiEtichette etic2=(FormatiEtichette)s.Deserialize(lettoreSicuro(r));
-				r.Close();
+				FormatiEtichette etic2;
+				// A malformed program-folder file still throws out of Load, with the file closed.
+				try
+				{
+					etic2=(FormatiEtichette)s.Deserialize(lettoreSicuro(r));
+				}
+				finally
+				{
+					r.Close();
+				}
 				foreach(FormatoEtichetta fe in etic2)
 				{
 					if(etic[fe.Nome]==null)

@@ -341,8 +341,16 @@ namespace MelraRen
 			if(File.Exists(path))
 			{
 				BinaryReader br=new BinaryReader(File.OpenRead(path));
-				schemiColoriEtich etic2=(schemiColoriEtich)bf.Deserialize(br.BaseStream);
-				br.Close();
+				schemiColoriEtich etic2;
+				// An unreadable program-folder file still throws out of Load, with the file closed.
+				try
+				{
+					etic2=(schemiColoriEtich)bf.Deserialize(br.BaseStream);
+				}
+				finally
+				{
+					br.Close();
+				}
 				// A program-folder scheme is added only when no scheme with that name exists yet.
 				foreach(coloreEtichetta fe in etic2)
 				{
