@@ -155,6 +155,8 @@ namespace MelraRen {
 
 		private void btnCambia_Click(object sender, EventArgs e) {
 			FontDialog fnt = new FontDialog();
+			// The font the dialog opens with, released at the end with the dialog.
+			Font fontIniziale = null;
 			// Min and max are both 16, so the size is fixed and only family and style are taken
 			// from the dialog. The printed size comes from the multiplier instead.
 			fnt.MinSize = 16;
@@ -162,42 +164,42 @@ namespace MelraRen {
 
 			switch (groupDettaglio.Text) {
 				case "Prezzo unitario":
-					fnt.Font = new Font(Etichetta.fontfam_prezzoUN, 16, Etichetta.fontst_prezzoUN);
+					fnt.Font = fontIniziale = new Font(Etichetta.fontfam_prezzoUN, 16, Etichetta.fontst_prezzoUN);
 					if (fnt.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 						Etichetta.fontst_prezzoUN = fnt.Font.Style;
 						Etichetta.fontfam_prezzoUN = fnt.Font.Name;
 					}
 					break;
 				case "Codice minsan":
-					fnt.Font = new Font(Etichetta.fontfam_minsan, 16, Etichetta.fontst_minsan);
+					fnt.Font = fontIniziale = new Font(Etichetta.fontfam_minsan, 16, Etichetta.fontst_minsan);
 					if (fnt.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 						Etichetta.fontst_minsan = fnt.Font.Style;
 						Etichetta.fontfam_minsan = fnt.Font.Name;
 					}
 					break;
 				case "Descrizione":
-					fnt.Font = new Font(Etichetta.fontfam_descrizione, 16, Etichetta.fontst_descrizione);
+					fnt.Font = fontIniziale = new Font(Etichetta.fontfam_descrizione, 16, Etichetta.fontst_descrizione);
 					if (fnt.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 						Etichetta.fontst_descrizione = fnt.Font.Style;
 						Etichetta.fontfam_descrizione = fnt.Font.Name;
 					}
 					break;
 				case "Prezzo vendita":
-					fnt.Font = new Font(Etichetta.fontfam_prezzo_vend, 16, Etichetta.fontst_prezzo_vend);
+					fnt.Font = fontIniziale = new Font(Etichetta.fontfam_prezzo_vend, 16, Etichetta.fontst_prezzo_vend);
 					if (fnt.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 						Etichetta.fontst_prezzo_vend = fnt.Font.Style;
 						Etichetta.fontfam_prezzo_vend = fnt.Font.Name;
 					}
 					break;
 				case "Prezzo non scontato":
-					fnt.Font = new Font(Etichetta.fontfam_prezzo, 16, Etichetta.fontst_prezzo);
+					fnt.Font = fontIniziale = new Font(Etichetta.fontfam_prezzo, 16, Etichetta.fontst_prezzo);
 					if (fnt.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 						Etichetta.fontst_prezzo = fnt.Font.Style;
 						Etichetta.fontfam_prezzo = fnt.Font.Name;
 					}
 					break;
 				case "Scritta (sconto)":
-					fnt.Font = new Font(Etichetta.fontfam_sconto, 16, Etichetta.fontst_sconto);
+					fnt.Font = fontIniziale = new Font(Etichetta.fontfam_sconto, 16, Etichetta.fontst_sconto);
 					if (fnt.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 						Etichetta.fontst_sconto = fnt.Font.Style;
 						Etichetta.fontfam_sconto = fnt.Font.Name;
@@ -209,6 +211,14 @@ namespace MelraRen {
 			// Shows only the dialog's font name, whether or not the user confirmed.
 			lblTipoChar.Text = fnt.Font.Name;
 			pnlPreview.Refresh();
+			// Only the name and style are kept, so the fonts and the dialog are released.
+			if (fontIniziale != null) {
+				if (fnt.Font != fontIniziale) {
+					fnt.Font.Dispose();
+				}
+				fontIniziale.Dispose();
+			}
+			fnt.Dispose();
 		}
 
 
